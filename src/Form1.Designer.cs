@@ -135,6 +135,8 @@ namespace RennoLix
             this.videourl.AcceptsReturn = true;
             this.videourl.Name = "videourl";
             this.videourl.Size = new System.Drawing.Size(200, 25);
+            // Mono sizes a tool strip text box by its text alone; this keeps the designer's width.
+            this.videourl.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
             this.videourl.ToolTipText = "Copy the link of the page with the video on it and paste it here.";
             // 
             // toolStripButton3

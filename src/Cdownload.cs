@@ -24,7 +24,6 @@ namespace RennoLix
         private int _index;
         private string _DestinationFileName = "";
         private string _DirectoryPath;
-        private bool _Started;
 
         public Cdownload(string url, string path, int index)
         {
@@ -44,11 +43,6 @@ namespace RennoLix
             get { return _DirectoryPath; }
         }
 
-        public bool _IsStarted
-        {
-            get { return _Started; }
-        }
-
         /// <summary>
         /// DownloadCompleted is raised with false when the request or the write fails.
         /// </summary>
@@ -59,7 +53,6 @@ namespace RennoLix
             int read;
             byte[] buffer = new byte[8192];
 
-            _Started = true;
             if (DownloadStarting != null)
             {
                 DownloadStarting(this);

@@ -358,18 +358,16 @@ namespace RennoLix
             Path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             Path = Path + "\\My Videos";
 
-            // Each call starts from empty lists and a zero count. Rows queued by an earlier call
-            // are not picked up again once their status has moved past "Not started".
-            _instances = new ArrayList();
-            _threads = new ArrayList();
-            _activeDownloadCount = 0;
+            // The lists and the count carry over from earlier calls, so downloads still running
+            // or waiting stay in the pool and under the cap.
 
             Cdownload thread = null;
 
 
             foreach (ListViewItem lvi in lstFiles.CheckedItems)
             {
-                if (lvi.SubItems[2].Text == "Not started")
+                // A row with a Tag is already in the pool, waiting for its turn.
+                if (lvi.SubItems[2].Text == "Not started" && lvi.Tag == null)
                 {
                     int index = lvi.Index;
                     thread = new Cdownload(lvi.SubItems[0].Text, Path, index);
@@ -613,6 +611,14 @@ namespace RennoLix
             int k = 0;
             int m = 0;
 
+            // The event is raised on the download's thread; the pool, the combos and the list
+            // belong to the UI thread, which also runs one completion at a time.
+            if (InvokeRequired)
+            {
+                Invoke(new Cdownload._delDownloadCompleted(download_DownloadCompleted), new object[] { thread, isSuccess });
+                return;
+            }
+
             // Somebody else completed his download, so it is time to start another one
             lock (_lockObject)
             {
@@ -622,9 +628,15 @@ namespace RennoLix
                 _activeDownloadCount--;
             }
 
-            SetStatus("Completed", thread);
+            SetStatus(isSuccess ? "Completed" : "Error", thread);
             RemoveFromInternalPool(thread);
             StartDownload();
+
+            // A failed download leaves no video to convert.
+            if (!isSuccess)
+            {
+                return;
+            }
 
 
             //Start track and convert the file after download when pressed convert in ListView.
@@ -654,14 +666,12 @@ namespace RennoLix
                     file2 = oldfilename.Substring(0, oldfilename.Length - 4);
                     file2 = file2 + ".avi";
                  
-                    // This polls up to 10 times, one second apart. If the output has not appeared
-                    // after about 10 seconds, the loop ends, the batch file and Flash file are
-                    // left in place, and the status stays "Completed". File.Exists becomes true as
-                    // soon as the output file exists, which can be before the converter has
-                    // finished writing it.
+                    // This polls up to 10 times, one second apart. If the output has not been
+                    // written and closed after about 10 seconds, the loop ends, the batch file and
+                    // Flash file are left in place, and the status stays "Completed".
                     for (i = 0; i < 10; i++)
                     {
-                        if (File.Exists(file2) == true)
+                        if (ConversionDone(file2))
                         {
                             //1 Delete batch file
                             Thread.Sleep(1000);
@@ -691,6 +701,7 @@ namespace RennoLix
 
                         }
                         Thread.Sleep(1000);
+                        Application.DoEvents();
                     }
 
                     break;
@@ -711,7 +722,7 @@ namespace RennoLix
                   
                     for (l = 0; l < 10; l++)
                     {
-                        if (File.Exists(file2) == true)
+                        if (ConversionDone(file2))
                         {
                             //1 Delete batch file
                             Thread.Sleep(1000);
@@ -755,7 +766,7 @@ namespace RennoLix
                   
                     for (j = 0; j < 10; j++)
                     {
-                        if (File.Exists(file2) == true)
+                        if (ConversionDone(file2))
                         {
                             //1 Delete batch file
                             Thread.Sleep(1000);
@@ -798,7 +809,7 @@ namespace RennoLix
                   
                     for (k = 0; k < 10; k++)
                     {
-                        if (File.Exists(file2) == true)
+                        if (ConversionDone(file2))
                         {
                             //1 Delete batch file
                             Thread.Sleep(1000);
@@ -835,6 +846,25 @@ namespace RennoLix
             }
 
 
+        }
+
+        /// <summary>
+        /// True once the converter has written and closed its output, which it keeps open while
+        /// it converts.
+        /// </summary>
+        private bool ConversionDone(string FileOut)
+        {
+            try
+            {
+                using (new FileStream(FileOut, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    return true;
+                }
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
 
         private void download_DownloadStarting(Cdownload thread)
@@ -911,7 +941,7 @@ namespace RennoLix
                     // Thread.Start throws ThreadStateException on a thread that was already
                     // started, so started entries are skipped. Once 15 are active, the rest wait
                     // until a completion calls this method again.
-                    if (!thread._IsStarted)
+                    if (u.ThreadState == ThreadState.Unstarted)
                     {
                         lock (_lockObject)
                         {
@@ -1042,9 +1072,9 @@ namespace RennoLix
                 p.index = lvi.Index;
                 l = Convert.ToDouble(p.Length);
                 d = Convert.ToDouble(p.TotalLength);
-                // A length of 0 or less shows 100%, including rows that have not started. When
+                // A length of 0 or less shows 0%, including rows that have not started. When
                 // TotalLength is 0 and Length is positive, the quotient is Infinity, which the
-                // next check also turns into 100.
+                // next check turns into 100.
                 if (l > 0)
                 {
                     // The percentage is Length / TotalLength * 100. Example: 1536 of 4096 gives
@@ -1053,7 +1083,7 @@ namespace RennoLix
                 }
                 else
                 {
-                    divide = 100;
+                    divide = 0;
                 }
 
                 if (divide > 99.9)

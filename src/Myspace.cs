@@ -85,9 +85,8 @@ namespace RennoLix {
                     res = res.Replace("'", "");
                     res = res.Replace(" ", "_");
                     res = res.Replace("__", "_");
-                    // Titles over 26 characters are cut to 15, not 26.
                     if (res.Length > 26) {
-                        res = res.Substring(0, 15);
+                        res = res.Substring(0, 26);
                     }
                     res = res + ".flv";
                 }

@@ -19,6 +19,7 @@ namespace RennoLix {
             // Set the Exec
             key.SetValue("Exec", ApplicationPath);
             key.SetValue("MenuText", "QuavaZo - Video Detector");
+            key.Close();
 
             // The second entry differs only in the last GUID digit and gets the same path with "1"
             // appended, so both menu items start one program.
@@ -33,6 +34,7 @@ namespace RennoLix {
             // Set the Exec
             key1.SetValue("Exec", ApplicationPath + "1");
             key1.SetValue("MenuText", "QuavaZo - Send Video");
+            key1.Close();
 
         }
 
@@ -42,37 +44,45 @@ namespace RennoLix {
             // already exists.
             key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\QuavaZoConverter\\QuavaZo-Converter");
             key.SetValue(KeyName, KeyValue);
+            key.Close();
         }
 
         public void SetValueInt(string KeyName, int KeyValue) {
             RegistryKey key;
             key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\QuavaZoConverter\\QuavaZo-Converter");
             key.SetValue(KeyName, KeyValue);
+            key.Close();
         }
 
         public void SetValueLong(string KeyName, long KeyValue) {
             RegistryKey key;
             key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\QuavaZoConverter\\QuavaZo-Converter");
             key.SetValue(KeyName, KeyValue);
+            key.Close();
         }
 
         public string GetValue(string KeyName) {
             RegistryKey key;
             key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\QuavaZoConverter\\QuavaZo-Converter");
             // Throws if the value is absent, since GetValue returns null.
-            return key.GetValue (KeyName).ToString();
+            string value = key.GetValue (KeyName).ToString();
+            key.Close();
+            return value;
         }
 
         public int GetValueInt(string KeyName) {
             RegistryKey key;
             key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\QuavaZoConverter\\QuavaZo-Converter");
-            // Converts through a 16-bit integer, so stored values outside Int16 range throw.
-            return System.Convert.ToInt16 (key.GetValue(KeyName));
+            int value = System.Convert.ToInt32 (key.GetValue(KeyName));
+            key.Close();
+            return value;
         }
         public long GetValueLong(string KeyName) {
             RegistryKey key;
             key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\QuavaZoConverter\\QuavaZo-Converter");
-            return System.Convert.ToInt64(key.GetValue(KeyName));
+            long value = System.Convert.ToInt64(key.GetValue(KeyName));
+            key.Close();
+            return value;
         }
 
         public   bool KeyExist() {
@@ -105,6 +115,7 @@ namespace RennoLix {
                 rk.SetValue("KeepFlash", 9999);
                 rk.SetValue("ConversionOption", 9999);
             } 
+            rk.Close();
         }
     }
 }

@@ -34,19 +34,20 @@ namespace RennoLix {
         }
 
         public string GetVideoIdentification(string StrHtml) {
-            int deb = 0, fin = 0;
+            int deb = 0, fin = 0, skip = 21;
             string res = "";
             deb = StrHtml.IndexOf("player2.swf?video_id=");
             if (deb < 0) {
                 deb = StrHtml.IndexOf("watch_ajax?v=");
+                skip = 13;
             }
             // A match at index 0 is treated as no match.
             if (deb > 0) {
                 fin = StrHtml.IndexOf("'", deb);
                 if (fin > deb + 21) {
-                    // Skips 13 characters, the length of "watch_ajax?v=", and one more before the
-                    // closing quote; with the "player2.swf?video_id=" marker the offset stays 13.
-                    res = StrHtml.Substring(deb + 13, fin - deb - 14);
+                    // Skips the marker that was found, and drops one more character before the
+                    // closing quote.
+                    res = StrHtml.Substring(deb + skip, fin - deb - skip - 1);
                     res = res.Replace("&amp;", "&");
                 }
             }

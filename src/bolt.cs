@@ -40,9 +40,8 @@ namespace RennoLix
                     pos2 = Temp.IndexOf("<img src=");
                     if (pos2 != -1)
                     {
-                        // Searched from the start of the div, not from the img tag, so the first
-                        // ".jpg" anywhere in the div ends the address.
-                        poslast = Temp.IndexOf(".jpg");
+                        // Searched from the img tag, so the first ".jpg" after it ends the address.
+                        poslast = Temp.IndexOf(".jpg", pos2);
                         if (poslast != -1)
                         {
                             Temp = Temp.Substring(pos2, poslast - pos2);

@@ -21,7 +21,7 @@ namespace RennoLix
         public long index
         {
             get { return _index; }
-            set { if (_index < 5000) { _index = value; } }
+            set { if (value < 5000) { _index = value; } }
         }
 
         public string videofile
@@ -43,14 +43,13 @@ namespace RennoLix
         }
 
         /// <summary>
-        /// Only 15 slots, so an index of 15 or more makes the item properties throw. Slots start as
-        /// null, not "".
+        /// One slot a row, 5000 in all. Slots start as null, not "".
         /// </summary>
         public progress()
         {
-            _videofile = new string[15];
-            _Length = new string[15];
-            _TotalLenght = new string[15];
+            _videofile = new string[5000];
+            _Length = new string[5000];
+            _TotalLenght = new string[5000];
             _index = 0;
             _indexmax = 0;
         }

@@ -83,6 +83,76 @@ namespace RennoLix.Tests
         }
 
         [Fact]
+        public void CompletionWaitsForTheFormsThread()
+        {
+            using (Form1 form = Loaded())
+            {
+                Field<ToolStripComboBox>(form, "ComboBoxOption").SelectedIndex = 0;
+                Field<ToolStripTextBox>(form, "videourl").Text = "http://www.bolt.com/video/20071002";
+                Call(form, "toolStripButton3_Click", null, EventArgs.Empty);
+                Thread download = (Thread)Field<ArrayList>(form, "_threads")[0];
+                ListViewItem row = Field<ListView>(form, "lstFiles").Items[0];
+                while (row.SubItems[2].Text == "Not started")
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+
+                // The download ends within this time while the form's thread pumps no messages: a
+                // row still shown as downloading must still count as active.
+                Thread.Sleep(2000);
+                Assert.Equal(row.SubItems[2].Text == "Downloading" ? 1 : 0, Field<int>(form, "_activeDownloadCount"));
+
+                while (download.IsAlive)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.Equal("Completed", row.SubItems[2].Text);
+                Assert.Equal(0, Field<int>(form, "_activeDownloadCount"));
+            }
+        }
+
+        [Fact]
+        public void FailedDownloadMarksItsRowError()
+        {
+            using (Form1 form = Loaded())
+            {
+                Field<ToolStripComboBox>(form, "ComboBoxOption").SelectedIndex = 0;
+                ListViewItem row = new ListViewItem("http://www.dailymotion.com/get/404");
+                foreach (string text in new[] { "missing.flv", "Not started", "0%", "0", "0" })
+                {
+                    row.SubItems.Add(text);
+                }
+                row.Checked = true;
+                Field<ListView>(form, "lstFiles").Items.Add(row);
+
+                Call(form, "DownloadVideo");
+                Thread download = (Thread)Field<ArrayList>(form, "_threads")[0];
+                while (download.IsAlive)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+
+                Assert.Equal("Error", row.SubItems[2].Text);
+            }
+        }
+
+        [Fact]
+        public void YoutubeIdFollowsThePlayerMarker()
+        {
+            Assert.Equal("20071001&t=flv", new youtube().GetVideoIdentification("<embed src='/player2.swf?video_id=20071001&amp;t=flv\"'>"));
+        }
+
+        [Fact]
+        public void BoltMovieIsTakenFromTheImageEvenAfterAnotherJpg()
+        {
+            string html = "<div class=\"thumbnail\"><a href=\"http://www.bolt.com/big.jpg\"><img src=\"http://content.bolt.com/image/20071002.mpg_3.jpg\" /></a></div>";
+            Assert.Equal("http://pavcache03.bolt.com/movie/20071002.mpg.flv", new bolt().GetVideoIdentification(html, "http://www.bolt.com/video/20071002"));
+        }
+
+        [Fact]
         public void DownloadOfAnUnknownIdCompletesWithFalse()
         {
             bool? isSuccess = null;

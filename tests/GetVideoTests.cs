@@ -136,6 +136,7 @@ namespace RennoLix.Tests
                 }
 
                 Assert.Equal("Error", row.SubItems[2].Text);
+                Assert.False(File.Exists(Path.Combine(MyVideos, "missing.flv")));
             }
         }
 
@@ -150,20 +151,6 @@ namespace RennoLix.Tests
         {
             string html = "<div class=\"thumbnail\"><a href=\"http://www.bolt.com/big.jpg\"><img src=\"http://content.bolt.com/image/20071002.mpg_3.jpg\" /></a></div>";
             Assert.Equal("http://pavcache03.bolt.com/movie/20071002.mpg.flv", new bolt().GetVideoIdentification(html, "http://www.bolt.com/video/20071002"));
-        }
-
-        [Fact]
-        public void DownloadOfAnUnknownIdCompletesWithFalse()
-        {
-            bool? isSuccess = null;
-            Cdownload download = new Cdownload("http://www.dailymotion.com/get/404", MyVideos, 0);
-            download.DestinationFileName = "unknown.flv";
-            download.DownloadCompleted += (thread, success) => isSuccess = success;
-
-            download.StartDownload();
-
-            Assert.False(isSuccess);
-            Assert.False(File.Exists(Path.Combine(MyVideos, "unknown.flv")));
         }
     }
 }

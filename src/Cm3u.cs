@@ -52,7 +52,7 @@ namespace RennoLix
         /// Overwrites temp3mu.m3u in the program folder with slots 0 through the last added index.
         /// With no AddItem, one empty line is written.
         /// </summary>
-        public void Write3MU()
+        public void WriteM3U()
         {
             System.IO.StreamWriter m3u = new System.IO.StreamWriter(System.Windows.Forms.Application.StartupPath + "\\temp3mu.m3u");
             for (int i = 0; i <= _IndexMax; i++)

@@ -1225,7 +1225,7 @@ namespace RennoLix
                 }
             }
 
-            m3u.Write3MU();
+            m3u.WriteM3U();
 
 
 

@@ -160,28 +160,26 @@ namespace RennoLix
         private void toolStripButton3_Click(object sender, EventArgs e)
         {
             // Get video from url
-            video videoobject = new video();
-
             string getvideo = "";
             string html = "";
             string videoidentification = "";
             string videotitle = "";
-            string debugstring = "";
+            string pageurl = "";
             
             // TextBox empty?
             if (videourl.Text != "")
             {
 
-                debugstring = videourl.Text;
+                pageurl = videourl.Text;
                 //Conected to site?
-                if (debugstring.StartsWith("http://www.youtube.com", StringComparison.Ordinal) || debugstring.StartsWith("http://youtube.com", StringComparison.Ordinal))
+                if (pageurl.StartsWith("http://www.youtube.com", StringComparison.Ordinal) || pageurl.StartsWith("http://youtube.com", StringComparison.Ordinal))
                 {
                     
            
                     youtube youtubeclass = new youtube();
                     // This fetch is synchronous on the UI thread. A network failure throws
                     // WebException out of this click handler.
-                    html = GetHtmlPage(debugstring);
+                    html = GetHtmlPage(pageurl);
 
                     //Textbox reset
                     videourl.Text = "";
@@ -220,11 +218,11 @@ namespace RennoLix
                 }
 
                 //test if the site is a MySpace.com
-                if (debugstring.StartsWith("http://vids.myspace.com/", StringComparison.Ordinal))
+                if (pageurl.StartsWith("http://vids.myspace.com/", StringComparison.Ordinal))
                 {
 
                     myspace myspaceclass = new myspace();
-                    html = GetHtmlPage(debugstring);
+                    html = GetHtmlPage(pageurl);
                     videourl.Text = "";
                     Application.DoEvents();
 
@@ -261,11 +259,11 @@ namespace RennoLix
                 }
 
                 //test if the site is a Dailymotion.com
-                if (debugstring.StartsWith("http://www.dailymotion.com", StringComparison.Ordinal))
+                if (pageurl.StartsWith("http://www.dailymotion.com", StringComparison.Ordinal))
                 {
 
                     dailymotion dailymotionclass = new dailymotion();
-                    html = GetHtmlPage(debugstring);
+                    html = GetHtmlPage(pageurl);
                     videourl.Text = "";
                     Application.DoEvents();
 
@@ -302,16 +300,16 @@ namespace RennoLix
                 }
 
                 //test if the site is a Bolt.com
-                if (debugstring.StartsWith("http://www.bolt.com", StringComparison.Ordinal))
+                if (pageurl.StartsWith("http://www.bolt.com", StringComparison.Ordinal))
                 {
                   
                     bolt boltclass = new bolt();
-                    html = GetHtmlPage(debugstring);
+                    html = GetHtmlPage(pageurl);
                     videourl.Text = "";
                     Application.DoEvents();
 
                     //Get videowebid + title
-                    videoidentification = boltclass.GetVideoIdentification(html, debugstring);
+                    videoidentification = boltclass.GetVideoIdentification(html, pageurl);
 
                     videoidentification = videoidentification.Replace("\"", "");
 

@@ -599,15 +599,14 @@ namespace RennoLix
         {
             int j = 0;
 
-            string file1;
-            string file2;
-            string file3;
+            string directory;
+            string filename;
+            string batchfile;
             string oldfilename;
 
             int i = 0;
             int l = 0;
             int k = 0;
-            int m = 0;
 
             // The event is raised on the download's thread; the pool, the combos and the list
             // belong to the UI thread, which also runs one completion at a time.
@@ -638,10 +637,10 @@ namespace RennoLix
 
 
             //Start track and convert the file after download when pressed convert in ListView.
-            file1 = thread.DirectoryPath;
-            file2 = thread.DestinationFileName;
+            directory = thread.DirectoryPath;
+            filename = thread.DestinationFileName;
 
-            oldfilename = file1 + "\\" + file2;
+            oldfilename = directory + "\\" + filename;
 
             // This combo's indices run one ahead of ComboBoxConversion: 0 means no conversion,
             // then 1 AVI, 2 MOV, 3 MP4 and 4 3GP. ComboBoxConversion starts at 0 for AVI.
@@ -655,25 +654,25 @@ namespace RennoLix
                     //AVI converstion
                     //1 create bat file
                   
-                    file3 = WriteBatchfile2((file1 + "\\" + file2), ".avi");
+                    batchfile = WriteBatchfile2((directory + "\\" + filename), ".avi");
 
                     //2 run batfile
-                    System.Diagnostics.Process.Start(file3);
+                    System.Diagnostics.Process.Start(batchfile);
 
                     //3 wait for the converted file
-                    file2 = oldfilename.Substring(0, oldfilename.Length - 4);
-                    file2 = file2 + ".avi";
+                    filename = oldfilename.Substring(0, oldfilename.Length - 4);
+                    filename = filename + ".avi";
                  
                     // This polls up to 10 times, one second apart. If the output has not been
                     // written and closed after about 10 seconds, the loop ends, the batch file and
                     // Flash file are left in place, and the status stays "Completed".
                     for (i = 0; i < 10; i++)
                     {
-                        if (ConversionDone(file2))
+                        if (ConversionDone(filename))
                         {
                             //1 Delete batch file
                             Thread.Sleep(1000);
-                            File.Delete(file3);
+                            File.Delete(batchfile);
 
 
                             //2 Delete the Flash file unless it is to be kept
@@ -709,22 +708,22 @@ namespace RennoLix
 
                     //1 create bat file
                    
-                    file3 = WriteBatchfile2((file1 + "\\" + file2), ".mov");
+                    batchfile = WriteBatchfile2((directory + "\\" + filename), ".mov");
 
                     //2 run batfile
-                    System.Diagnostics.Process.Start(file3);
+                    System.Diagnostics.Process.Start(batchfile);
 
                     //3 wait for the converted file
-                    file2 = oldfilename.Substring(0, oldfilename.Length - 4);
-                    file2 = file2 + ".mov";
+                    filename = oldfilename.Substring(0, oldfilename.Length - 4);
+                    filename = filename + ".mov";
                   
                     for (l = 0; l < 10; l++)
                     {
-                        if (ConversionDone(file2))
+                        if (ConversionDone(filename))
                         {
                             //1 Delete batch file
                             Thread.Sleep(1000);
-                            File.Delete(file3);
+                            File.Delete(batchfile);
 
 
                             //2 Delete the Flash file unless it is to be kept
@@ -753,22 +752,22 @@ namespace RennoLix
 
                     //1 create bat file
               
-                    file3 = WriteBatchfile2((file1 + "\\" + file2), ".mp4");
+                    batchfile = WriteBatchfile2((directory + "\\" + filename), ".mp4");
 
                     //2 run batfile
-                    System.Diagnostics.Process.Start(file3);
+                    System.Diagnostics.Process.Start(batchfile);
 
                     //3 wait for the converted file
-                    file2 = oldfilename.Substring(0, oldfilename.Length - 4);
-                    file2 = file2 + ".mp4";
+                    filename = oldfilename.Substring(0, oldfilename.Length - 4);
+                    filename = filename + ".mp4";
                   
                     for (j = 0; j < 10; j++)
                     {
-                        if (ConversionDone(file2))
+                        if (ConversionDone(filename))
                         {
                             //1 Delete batch file
                             Thread.Sleep(1000);
-                            File.Delete(file3);
+                            File.Delete(batchfile);
 
 
                             //2 Delete the Flash file unless it is to be kept
@@ -796,22 +795,22 @@ namespace RennoLix
                 case 4:
                     //1 create bat file
                   
-                    file3 = WriteBatchfile2((file1 + "\\" + file2), ".3gp");
+                    batchfile = WriteBatchfile2((directory + "\\" + filename), ".3gp");
 
                     //2 run batfile
-                    System.Diagnostics.Process.Start(file3);
+                    System.Diagnostics.Process.Start(batchfile);
 
                     //3 wait for the converted file
-                    file2 = oldfilename.Substring(0, oldfilename.Length - 4);
-                    file2 = file2 + ".3gp";
+                    filename = oldfilename.Substring(0, oldfilename.Length - 4);
+                    filename = filename + ".3gp";
                   
                     for (k = 0; k < 10; k++)
                     {
-                        if (ConversionDone(file2))
+                        if (ConversionDone(filename))
                         {
                             //1 Delete batch file
                             Thread.Sleep(1000);
-                            File.Delete(file3);
+                            File.Delete(batchfile);
 
 
                             //2 Delete the Flash file unless it is to be kept

@@ -1199,12 +1199,12 @@ namespace RennoLix
 
 
             // create dynamic m3u file in program directory
-            string[] mobileprojectDirs = Directory.GetFiles(path);
-            foreach (string dbPath in mobileprojectDirs)
+            string[] videofiles = Directory.GetFiles(path);
+            foreach (string videofile in videofiles)
             {
 
                 //get the info from the path of the file in the directory
-                fileobject = new System.IO.FileInfo(dbPath);
+                fileobject = new System.IO.FileInfo(videofile);
                 filename = fileobject.Name;
                 filename = filename.ToLower();
                 // Only names containing ".avi" anywhere, case-insensitive, go into the playlist,
@@ -1216,7 +1216,7 @@ namespace RennoLix
                 {
                     //Add the avi files to the m3u file
                     m3u.Index = i;
-                    m3u.AddItem(dbPath);
+                    m3u.AddItem(videofile);
                     i = i + 1;
 
                 }

@@ -104,10 +104,8 @@ namespace RennoLix {
             // Create the key, or open it if it exists.
             rk = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\QuavaZoConverter\\QuavaZo-Converter");
 
-            String ve;
-            foreach (string suby in rk.GetValueNames()) {
-                ve = suby.ToString();
-                rk.GetValue(ve).ToString();
+            foreach (string valueName in rk.GetValueNames()) {
+                rk.GetValue(valueName).ToString();
             }
             // Sets both options to 9999 only on a key with no values, so saved settings are never
             // overwritten.
